@@ -30,10 +30,12 @@ public class EntryPointTests
     }
   }
 
-  private static VoronoiForm WaitForWindow()
+  // Waits until the window that the entry point opened is shown, so that its controls can be clicked.
+  private static VoronoiForm WaitForWindow(EntryPoint entryPoint)
   {
-    for (int i = 0; i < 200 && !Application.OpenForms.OfType<VoronoiForm>().Any(); i++) Thread.Sleep(50);
-    return Application.OpenForms.OfType<VoronoiForm>().Single();
+    FieldInfo window = typeof(EntryPoint).GetField("m_vrnf", BindingFlags.NonPublic | BindingFlags.Instance);
+    WaitUntil(() => (window.GetValue(entryPoint) as Form)?.Visible == true);
+    return (VoronoiForm)window.GetValue(entryPoint);
   }
 
   private static void WaitUntil(Func<bool> condition)
@@ -49,7 +51,7 @@ public class EntryPointTests
     var entryPoint = new EntryPoint(new Configuration(), log);
     Assert.True(entryPoint.init());
     Task<bool> started = Task.Run(() => entryPoint.start());
-    VoronoiForm window = WaitForWindow();
+    VoronoiForm window = WaitForWindow(entryPoint);
     WaitUntil(() => log.Messages.Contains("0 onHeartBeating"));
 
     entryPoint.stop();
@@ -64,7 +66,7 @@ public class EntryPointTests
     var log = new RecordingLog { FailHeartbeats = true };
     var entryPoint = new EntryPoint(new Configuration(), log);
     Task<bool> started = Task.Run(() => entryPoint.start());
-    VoronoiForm window = WaitForWindow();
+    VoronoiForm window = WaitForWindow(entryPoint);
     WaitUntil(() => log.Messages.Count(m => m.StartsWith("5 ")) >= 2);
 
     window.Invoke(new MethodInvoker(window.Close));
@@ -84,7 +86,7 @@ public class EntryPointTests
   {
     var entryPoint = new EntryPoint(new Configuration(), new RecordingLog());
     Assert.Equal(1, entryPoint.show());
-    VoronoiForm window = WaitForWindow();
+    VoronoiForm window = WaitForWindow(entryPoint);
     Assert.True(window.InvokeRequired);
     var points = (HashSet<Vector>)typeof(VoronoiForm).GetField("points", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
     try

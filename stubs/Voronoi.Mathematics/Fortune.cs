@@ -26,22 +26,24 @@ namespace Voronoi.Mathematics
   {
     public static Bitmap GetDelaunayTriangulation(int width, int height, IEnumerable<Vector> points)
     {
+      List<Coordinate> sites = Sites(points);
       var builder = new DelaunayTriangulationBuilder();
-      builder.SetSites(Sites(points));
-      return Draw(width, height, points, builder.GetEdges(new GeometryFactory()));
+      builder.SetSites(sites);
+      return Draw(width, height, sites, builder.GetEdges(new GeometryFactory()));
     }
 
     public static Bitmap GetVoronoyMap(int width, int height, IEnumerable<Vector> points)
     {
+      List<Coordinate> sites = Sites(points);
       var builder = new VoronoiDiagramBuilder();
-      builder.SetSites(Sites(points));
+      builder.SetSites(sites);
       builder.ClipEnvelope = new Envelope(0, width, 0, height);
-      return Draw(width, height, points, builder.GetDiagram(new GeometryFactory()));
+      return Draw(width, height, sites, builder.GetDiagram(new GeometryFactory()));
     }
 
     private static List<Coordinate> Sites(IEnumerable<Vector> points) => points.Select(p => p.Coordinate).ToList();
 
-    private static Bitmap Draw(int width, int height, IEnumerable<Vector> points, Geometry lines)
+    private static Bitmap Draw(int width, int height, List<Coordinate> sites, Geometry lines)
     {
       var bitmap = new Bitmap(width, height);
       using (var graphics = Graphics.FromImage(bitmap))
@@ -51,7 +53,7 @@ namespace Voronoi.Mathematics
         {
           graphics.DrawLines(Pens.Black, lines.GetGeometryN(i).Coordinates.Select(c => new PointF((float)c.X, (float)c.Y)).ToArray());
         }
-        foreach (Coordinate c in Sites(points))
+        foreach (Coordinate c in sites)
         {
           graphics.FillEllipse(Brushes.Red, (float)c.X - 2, (float)c.Y - 2, 4, 4);
         }
