@@ -30,11 +30,12 @@ public class EntryPointTests
     }
   }
 
-  // Waits until the window that the entry point opened is shown, so that its controls can be clicked.
+  // Waits until the window that the entry point opened is shown by a thread of its own, so that it takes
+  // Invoke and its controls can be clicked.
   private static VoronoiForm WaitForWindow(EntryPoint entryPoint)
   {
     FieldInfo window = typeof(EntryPoint).GetField("m_vrnf", BindingFlags.NonPublic | BindingFlags.Instance);
-    WaitUntil(() => (window.GetValue(entryPoint) as Form)?.Visible == true);
+    WaitUntil(() => window.GetValue(entryPoint) is Form form && form.InvokeRequired && form.Visible);
     return (VoronoiForm)window.GetValue(entryPoint);
   }
 
@@ -87,7 +88,6 @@ public class EntryPointTests
     var entryPoint = new EntryPoint(new Configuration(), new RecordingLog());
     Assert.Equal(1, entryPoint.show());
     VoronoiForm window = WaitForWindow(entryPoint);
-    Assert.True(window.InvokeRequired);
     var points = (HashSet<Vector>)typeof(VoronoiForm).GetField("points", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
     try
     {
