@@ -45,8 +45,12 @@ public class EntryPointTests
     Assert.True(condition());
   }
 
+  // start() has returned true within 5 s.
+  private static async Task<bool> ReturnedTrue(Task<bool> started) =>
+    await Task.WhenAny(started, Task.Delay(5000)) == started && await started;
+
   [Fact]
-  public void HostStartsBeatsAndStopsOnce()
+  public async Task HostStartsBeatsAndStopsOnce()
   {
     var log = new RecordingLog();
     var entryPoint = new EntryPoint(new Configuration(), log);
@@ -57,12 +61,12 @@ public class EntryPointTests
 
     entryPoint.stop();
     Assert.True(window.IsDisposed);
-    Assert.True(started.Wait(5000) && started.Result);
+    Assert.True(await ReturnedTrue(started));
     entryPoint.stop();
   }
 
   [Fact]
-  public void FailedHeartbeatIsLoggedAndWindowClosedByUserIsLeftAlone()
+  public async Task FailedHeartbeatIsLoggedAndWindowClosedByUserIsLeftAlone()
   {
     var log = new RecordingLog { FailHeartbeats = true };
     var entryPoint = new EntryPoint(new Configuration(), log);
@@ -72,7 +76,7 @@ public class EntryPointTests
 
     window.Invoke(new MethodInvoker(window.Close));
     entryPoint.stop();
-    Assert.True(started.Wait(5000) && started.Result);
+    Assert.True(await ReturnedTrue(started));
   }
 
   private static byte[] Png(Image image)
