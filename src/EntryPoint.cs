@@ -23,7 +23,7 @@ namespace vs.com.galretro.dds.util.voronoi
         m_vrnf.FormClosed += new FormClosedEventHandler((object sender, FormClosedEventArgs e) =>
         {
         });
-        Application.Run((Form)m_vrnf);
+        if (!base.IsTaskDisposing) Application.Run((Form)m_vrnf);
         Application.ExitThread();
         Console.WriteLine("EntryPoint\\IVoronoiGraph.challenge: m_thdVoronoiForm is done.");
       }));
@@ -77,7 +77,11 @@ namespace vs.com.galretro.dds.util.voronoi
       // The flag makes a repeated stop() call return at once, so the form is closed only once.
       if (base.IsTaskDisposing) return;
       base.IsTaskDisposing = true;
-      if (m_vrnf != null && !m_vrnf.IsDisposed)
+      // A form thread that sees the flag does not open the form; one that has passed it gets its
+      // form's handle before Invoke can reach the form.
+      while (m_thdVoronoiForm != null && m_thdVoronoiForm.IsAlive && (m_vrnf == null || !m_vrnf.IsHandleCreated))
+        Thread.Sleep(10);
+      if (m_vrnf != null && !m_vrnf.IsDisposed && m_vrnf.IsHandleCreated)
       {
         // The form is owned by the form thread, so Close must be marshalled through Invoke rather
         // than called from the host thread.

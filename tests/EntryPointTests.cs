@@ -79,6 +79,17 @@ public class EntryPointTests
     Assert.True(await ReturnedTrue(started));
   }
 
+  [Fact]
+  public async Task StopRightAfterStartEndsTheWindowThread()
+  {
+    var entryPoint = new EntryPoint(new Configuration(), new RecordingLog());
+    Task<bool> started = Task.Run(() => entryPoint.start());
+    entryPoint.stop();
+    Assert.True(await ReturnedTrue(started));
+    var thread = (Thread)typeof(EntryPoint).GetField("m_thdVoronoiForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(entryPoint);
+    Assert.True(thread.Join(5000));
+  }
+
   private static byte[] Png(Image image)
   {
     var stream = new MemoryStream();
@@ -121,7 +132,9 @@ public class EntryPointTests
     OnWindow((window, points, picture) =>
     {
       Func<string, Control> find = name => window.Controls.Find(name, true)[0];
+      Image first = picture.Image;
       ((RadioButton)find("rbtVoronoi")).Checked = true;
+      Assert.Throws<ArgumentException>(() => first.Width);
       Assert.Equal(Png(Fortune.GetVoronoyMap(640, 480, points)), Png(picture.Image));
 
       var before = new HashSet<Vector>(points);

@@ -38,11 +38,13 @@ namespace vs.com.galretro.dds.util.voronoi.view
       if (this.rbtDelaunay.Checked)
       {
         Bitmap img = Fortune.GetDelaunayTriangulation(640, 480, points);
+        this.pbxVisialization.Image?.Dispose();
         this.pbxVisialization.Image = img;
       }
       else
       {
         Bitmap img = Fortune.GetVoronoyMap(640, 480, points);
+        this.pbxVisialization.Image?.Dispose();
         this.pbxVisialization.Image = img;
       }
     }
@@ -54,12 +56,14 @@ namespace vs.com.galretro.dds.util.voronoi.view
     private void rbtVoronoi_CheckedChanged(object sender, EventArgs e)
     {
       Bitmap img = Fortune.GetVoronoyMap(640, 480, points);
+      this.pbxVisialization.Image?.Dispose();
       this.pbxVisialization.Image = img;
     }
 
     private void rbtDelaunay_CheckedChanged(object sender, EventArgs e)
     {
       Bitmap img = Fortune.GetDelaunayTriangulation(640, 480, points);
+      this.pbxVisialization.Image?.Dispose();
       this.pbxVisialization.Image = img;
     }
   }
