@@ -15,7 +15,7 @@ namespace vs.com.galretro.dds.util.voronoi
     {
       // The form runs on its own thread with its own message loop, so start() can keep sending
       // heartbeats while the window is open.
-      m_thdVoronoiForm = new Thread((System.Threading.ThreadStart)(() =>
+      m_thdVoronoiForm = new Thread(() =>
       {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
@@ -23,10 +23,10 @@ namespace vs.com.galretro.dds.util.voronoi
         m_vrnf.FormClosed += new FormClosedEventHandler((object sender, FormClosedEventArgs e) =>
         {
         });
-        if (!base.IsTaskDisposing) Application.Run((Form)m_vrnf);
+        if (!base.IsTaskDisposing) Application.Run(m_vrnf);
         Application.ExitThread();
         Console.WriteLine("EntryPoint\\IVoronoiGraph.challenge: m_thdVoronoiForm is done.");
-      }));
+      });
       m_thdVoronoiForm.Start();
       // The result is returned as soon as the thread starts, before the form exists, so m_vrnf may
       // still be null right after this call.

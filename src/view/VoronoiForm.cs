@@ -15,8 +15,7 @@ namespace vs.com.galretro.dds.util.voronoi.view
       InitializeComponent();
       RegenerateDiagram();
       // The first image is a Delaunay triangulation because rbtDelaunay starts checked.
-      Bitmap img = Fortune.GetDelaunayTriangulation(640, 480, points);
-      this.pbxVisialization.Image = img;
+      this.pbxVisialization.Image = Fortune.GetDelaunayTriangulation(640, 480, points);
     }
 
     private void RegenerateDiagram()
